@@ -1,0 +1,108 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Drives the character's level, experience, money and energy display every 0.02 s. Live values sit
+/// in statics and fields. PlayerPrefs holds the saved copy, which PrefsFunc only ever raises.
+/// </summary>
+[Serializable]
+public class Charatcer : MonoBehaviour {
+	[NonSerialized]
+	public static int currentExp;
+	
+	public float showcurrentExp;
+	
+	public int characterlevel;
+	
+	public int nextLevelExp;
+	
+	[NonSerialized]
+	public static int money;
+	
+	[NonSerialized]
+	public static int energy;
+	
+	public int shwmoney;
+	
+	public GameObject progressBar;
+	
+	public TextMesh leveltext;
+	
+	public TextMesh progreeText;
+	
+	public TextMesh moneyText;
+	
+	public TextMesh energyText;
+	
+	public TextMesh printDifference;
+	
+	public virtual void Start() {
+		InvokeRepeating("MainRepeat", 0.02f, 0.02f);
+		InvokeRepeating("PrefsFunc", 0.02f, 0.02f);
+		// These starting values are reset on every Start. PrefsFunc writes only values above the
+		// saved ones, so a higher saved amount survives.
+		energy = 2;
+		money = 100;
+	}
+	
+	public virtual void MainRepeat() {
+		printDifference.text = RuntimeServices.op_Addition(string.Empty, (object)System.DateTime.Now);
+		showcurrentExp += Time.deltaTime;
+		currentExp = ((int)showcurrentExp);
+		// If the saved display value runs ahead of saved currentExp by more than 0.01, pull the
+		// local value back to just under it.
+		if (!(PlayerPrefs.GetFloat("showcurrentExp") <= (float)PlayerPrefs.GetInt("currentExp") + 0.01f)) {
+			showcurrentExp = (float)PlayerPrefs.GetInt("currentExp") - 0.01f;
+		}
+		moneyText.text = RuntimeServices.op_Addition("Money : ", PlayerPrefs.GetInt("money").ToString("F0"));
+		energyText.text = RuntimeServices.op_Addition("Energy : ", PlayerPrefs.GetInt("energy").ToString("F0"));
+		progreeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetInt("showcurrentExp").ToString("F0"), " / "), PlayerPrefs.GetInt("nextLevelExp").ToString("F0"));
+		leveltext.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("characterlevel").ToString("F0"));
+		// The float cast comes before the division, so this is a fraction, e.g. 3 / 10 gives 0.3
+		// through the animation.
+		progressBar.animation["ProgressBar"].time = (float)PlayerPrefs.GetInt("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");
+		progressBar.animation.Play();
+		if (PlayerPrefs.GetInt("showcurrentExp") >= PlayerPrefs.GetInt("nextLevelExp")) {
+			currentExp -= PlayerPrefs.GetInt("nextLevelExp");
+			// Example: 10 needed at saved level 2 becomes 10 * 1.5 * 2 = 30. Level 1 gives 15, and
+			// a saved level of 0 gives 0.
+			nextLevelExp = ((int)((float)nextLevelExp * (1.5f * (float)PlayerPrefs.GetInt("characterlevel"))));
+			characterlevel++;
+		}
+	}
+	
+	/// <summary>
+	/// Each key is written only when the live value is larger. The one exception is currentExp,
+	/// which drops to 0 once the saved value reaches nextLevelExp.
+	/// </summary>
+	public virtual void PrefsFunc() {
+		if (characterlevel > PlayerPrefs.GetInt("characterlevel")) {
+			PlayerPrefs.SetInt("characterlevel", characterlevel);
+		}
+		if (nextLevelExp > PlayerPrefs.GetInt("nextLevelExp")) {
+			PlayerPrefs.SetInt("nextLevelExp", nextLevelExp);
+		}
+		if (!(showcurrentExp <= PlayerPrefs.GetFloat("showcurrentExp"))) {
+			PlayerPrefs.SetFloat("showcurrentExp", showcurrentExp);
+		}
+		if (currentExp > PlayerPrefs.GetInt("currentExp")) {
+			PlayerPrefs.SetInt("currentExp", currentExp);
+		}
+		else {
+			if (PlayerPrefs.GetInt("currentExp") >= PlayerPrefs.GetInt("nextLevelExp")) {
+				PlayerPrefs.SetInt("currentExp", 0);
+			}
+		}
+		if (energy > PlayerPrefs.GetInt("energy")) {
+			PlayerPrefs.SetInt("energy", energy);
+		}
+		if (money > PlayerPrefs.GetInt("money")) {
+			PlayerPrefs.SetInt("money", money);
+		}
+	}
+	
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,244 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Tilt-controlled timed round. Mains and Move poll every 0.02 s until score hits 10, then the best
+/// (lowest) time is shown and a touch restarts.
+/// </summary>
+[Serializable]
+public class Piss2 : MonoBehaviour {
+	[NonSerialized]
+	public static bool gameOver = true;
+	
+	public GameObject instructions;
+	
+	public GameObject dood;
+	
+	public GameObject splash;
+	
+	public GameObject character;
+	
+	public GameObject cam;
+	
+	public GameObject time;
+	
+	public GameObject water;
+	
+	public GameObject endScore;
+	
+	public GameObject fade;
+	
+	public GameObject hand;
+	
+	public GameObject highScore;
+	
+	public GameObject advertisement;
+	
+	public float controler;
+	
+	public GameObject restartFont;
+	
+	public GameObject logo;
+	
+	private Color black;
+	
+	private Color weecolor;
+	
+	[NonSerialized]
+	private static float timer;
+	
+	public float fader;
+	
+	[NonSerialized]
+	public static int score;
+	
+	[NonSerialized]
+	public static int again;
+	
+	public ParticleSystem piss;
+	
+	public GameObject startSound;
+	
+	public AudioSource celebration;
+	
+	public virtual void Start() {
+	}
+	
+	public virtual void Mains() {
+		water.renderer.enabled = true;
+		gameOver = false;
+		// timer is static and keeps running across rounds. It is cleared only when a restart touch
+		// is read.
+		timer += Time.deltaTime;
+		time.GetComponent(typeof(TextMesh)).renderer.enabled = true;
+		// The colour is scaled by timer / 15, e.g. half strength at 7.5 s. It stops changing once
+		// timer reaches 25.
+		weecolor = new Color(4.17f, 1.16f, (float)0, 0.9f);
+		piss.Play();
+		// The round ends only when score equals exactly 10.
+		if (score == 10) {
+			cam.animation.Stop("PissIdle");
+			// GameOver cancels Mains and Move, so this body finishes but is not called again.
+			StartCoroutine_Auto(GameOver());
+			cam.animation.Play("camrestart");
+			cam.audio.Stop();
+			gameOver = true;
+			celebration.Play();
+			StartCoroutine_Auto(Once());
+			advertisement.transform.localScale = new Vector3(6.78f, 8.16f, (float)11);
+		}
+		((TextMesh)time.GetComponent(typeof(TextMesh))).text = timer.ToString("F1");
+		if (!(timer >= 25)) {
+			water.renderer.material.color = weecolor * timer / (float)15;
+		}
+	}
+	
+	public virtual IEnumerator GameOver() {
+		CancelInvoke("Mains");
+		CancelInvoke("Move");
+		splash.particleEmitter.emit = false;
+		character.SetActive(false);
+		time.GetComponent(typeof(TextMesh)).renderer.enabled = false;
+		((Renderer)highScore.GetComponent(typeof(Renderer))).enabled = true;
+		((Renderer)endScore.GetComponent(typeof(Renderer))).enabled = true;
+		((Renderer)restartFont.GetComponent(typeof(Renderer))).enabled = true;
+		piss.Stop();
+		// Scores reads timer, not score, so resetting score afterwards does not affect the saved
+		// time.
+		StartCoroutine_Auto(Scores());
+		score = 0;
+		// The 3 s delay keeps restart touches from being read until the result is shown.
+		yield return new WaitForSeconds((float)3);
+		InvokeRepeating("EndAnimation", 0.01f, 0.03f);
+		water.renderer.enabled = false;
+		// The level loads only if fader is already at least 1 here. Only Fadeplox raises fader.
+		if (!(fader < 1)) {
+			Application.LoadLevel("pissshitoff");
+		}
+	}
+	
+	public virtual IEnumerator StartGame() {
+		CancelInvoke("Fadeplox");
+		fader = 0;
+		startSound.audio.Play();
+		cam.animation.Play("CamStart");
+		dood.audio.Play();
+		instructions.SetActive(true);
+		yield return new WaitForSeconds((float)4);
+		cam.audio.Play();
+		cam.animation.Play("PissIdle");
+		character.SetActive(true);
+		splash.particleEmitter.emit = true;
+		InvokeRepeating("Mains", 0.02f, 0.02f);
+		InvokeRepeating("Move", 0.02f, 0.02f);
+	}
+	
+	public virtual void EndAnimation() {
+		// Exactly one touch is needed, checked every 0.03 s.
+		if (Input.touchCount == 1) {
+			StartCoroutine_Auto(Restart());
+			cam.animation.Stop("EndIdle");
+			timer = 0;
+			((Renderer)endScore.GetComponent(typeof(Renderer))).enabled = false;
+			((Renderer)highScore.GetComponent(typeof(Renderer))).enabled = false;
+		}
+	}
+	
+	public virtual void Move() {
+		// Tilt is scaled down by 10 on both axes.
+		controler = Input.acceleration.y / 10;
+		if (dood) {
+			transform.LookAt(dood.transform);
+		}
+		dood.transform.Translate(Input.acceleration.x / 10, (float)0, controler);
+		// Keep the character inside x from -2.8 to 2.9 and z from -1 to 3.8, snapping just inside
+		// each edge.
+		if (!(dood.transform.position.x >= -2.8f)) {
+			float temp_Float0;
+			Vector3 temp_Vector0;
+			temp_Float0 = -2.799f;
+			temp_Vector0 = dood.transform.position;
+			temp_Vector0.x = temp_Float0;
+			dood.transform.position = temp_Vector0;
+		}
+		if (!(dood.transform.position.x <= 2.9f)) {
+			float temp_Float1;
+			Vector3 temp_Vector1;
+			temp_Float1 = 2.899f;
+			temp_Vector1 = dood.transform.position;
+			temp_Vector1.x = temp_Float1;
+			dood.transform.position = temp_Vector1;
+		}
+		// Going past the far z edge snaps back to 2.79, not to the edge itself.
+		if (!(dood.transform.position.z <= 3.8f)) {
+			float temp_Float2;
+			Vector3 temp_Vector2;
+			temp_Float2 = 2.79f;
+			temp_Vector2 = dood.transform.position;
+			temp_Vector2.z = temp_Float2;
+			dood.transform.position = temp_Vector2;
+		}
+		if (!(dood.transform.position.z >= -1)) {
+			float temp_Float3;
+			Vector3 temp_Vector3;
+			temp_Float3 = -0.999f;
+			temp_Vector3 = dood.transform.position;
+			temp_Vector3.z = temp_Float3;
+			dood.transform.position = temp_Vector3;
+		}
+	}
+	
+	public virtual void Fadeplox() {
+		// Each call adds the frame time over 1.5. Only the step is clamped, so the running total
+		// can pass 1.
+		fader += Mathf.Clamp01(Time.deltaTime / 1.5f);
+		black = new Color((float)0, (float)0, (float)0, 1 * fader);
+		fade.renderer.material.color = black;
+	}
+	
+	public virtual IEnumerator Scores() {
+		// A saved 0 counts as no best yet. After that, only a lower time replaces it.
+		if (PlayerPrefs.GetFloat("HScore") == 0) {
+			PlayerPrefs.SetFloat("HScore", timer);
+		}
+		else {
+			if (!(timer >= PlayerPrefs.GetFloat("HScore", timer))) {
+				PlayerPrefs.SetFloat("HScore", timer);
+			}
+		}
+		yield return new WaitForSeconds((float)2);
+		((TextMesh)highScore.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetFloat("HScore").ToString("F1"));
+		((TextMesh)endScore.GetComponent(typeof(TextMesh))).text = timer.ToString("F1");
+	}
+	
+	public virtual IEnumerator Restart() {
+		CancelInvoke("EndAnimation");
+		cam.animation.Play("camend");
+		score = 0;
+		// again stays 1 for the 2 s restart delay.
+		again = 1;
+		yield return new WaitForSeconds((float)2);
+		gameOver = false;
+		cam.audio.Play();
+		cam.animation.Play("PissIdle");
+		piss.Play();
+		again = 0;
+		character.SetActive(true);
+		splash.particleEmitter.emit = true;
+		InvokeRepeating("Mains", 0.02f, 0.02f);
+		InvokeRepeating("Move", 0.02f, 0.02f);
+	}
+	
+	public virtual IEnumerator Once() {
+		yield return new WaitForSeconds((float)2);
+		cam.animation.Play("EndIdle");
+		print(score);
+	}
+	
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,142 @@
+using UnityEngine;
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+
+[Serializable]
+public class Skills1 : MonoBehaviour{
+	
+	public int skillLevel;
+	
+	public float skillExp;
+	
+	public float skillNextLevelExp;
+	
+	public int characterExpGained;
+		
+	public TextMesh levelText;
+	
+	public GameObject progressBar;
+	
+	public TextMesh expText;
+	
+	public int minmoney;
+	
+	public int maxmoney;
+	[NonSerialized]
+	public static DateTime startTime;
+	public DateTime progressTime;
+	public long temp;
+	public Skills1 (){}
+	/// <summary>
+	/// Clears every saved key, including other screens' values, before setting the first threshold
+	/// to 5. After the wipe skillExp reads 0, so only ButtonStart and SetPrefs get scheduled here.
+	/// </summary>
+	public virtual void Start (){
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetFloat("skillNextLevelExp", (float)5);
+		if(!(PlayerPrefs.GetFloat("skillExp") <= (float)1))
+		InvokeRepeating("Upgrading", 0.02f, 0.02f);
+		if(!(PlayerPrefs.GetFloat("skillExp") <= PlayerPrefs.GetFloat("skillNextLevelExp")))
+		skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - (float)1;
+		else
+		InvokeRepeating("ButtonStart", 0.02f, 0.02f);
+		InvokeRepeating("SetPrefs", 0.02f, 0.02f);
+		
+		
+	}
+	public virtual void ButtonStart (){}
+	public virtual void Upgrading (){
+		CancelInvoke ("ButtonStart");
+		progressTime = DateTime.Now;
+		temp = Convert.ToInt64 (PlayerPrefs.GetString ("startTime"));
+		startTime = DateTime.FromBinary (temp);
+		// Experience is the wall-clock seconds since the start time. That time is stored as the
+		// string of a DateTime binary value.
+		skillExp = (float)(progressTime - startTime).TotalSeconds;
+		
+		levelText.text = ("Level :" + PlayerPrefs.GetInt("skillLevel").ToString("F0"));
+		expText.text = (skillExp.ToString("f0") + " / " + PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0"));
+		
+		// Example: 2.5 s of a 5 s threshold sets the animation time to 0.5.
+		progressBar.animation["ProgressBar"].time = skillExp / PlayerPrefs.GetFloat("skillNextLevelExp");
+		progressBar.animation.Play();
+		 
+		if(!(skillExp < PlayerPrefs.GetFloat("skillNextLevelExp")))
+		{
+		
+					
+			skillLevel = PlayerPrefs.GetInt("skillLevel") + 1;
+			if(skillLevel == 2)
+				
+			PlayerPrefs.SetFloat("skillNextLevelExp", (float)15);
+			
+			// Random.Range with ints excludes the upper bound, so the payout is at most maxmoney -
+			// 1.
+			Charatcer1.money += UnityEngine.Random.Range(PlayerPrefs.GetInt("minmoney"), PlayerPrefs.GetInt("maxmoney"));
+			
+			// Example: field 10 plus saved 10 * 1.9 gives 29. SetPrefs saves it only if it is
+			// larger than the saved value.
+			minmoney = (int)(minmoney + PlayerPrefs.GetInt("minmoney") * 1.9f);
+			maxmoney = (int)(maxmoney + PlayerPrefs.GetInt("maxmoney") * 1.9f);
+			
+			++Charatcer1.energy;
+			CancelInvoke("Upgrading");
+			
+			InvokeRepeating("ButtonStart", 0.02f, 0.02f);
+			
+			// The saved level still holds the old level here, because SetPrefs has not run yet.
+			// Example: 15 * 2 * (1 - 0.2) = 24. The threshold is only ever raised, never lowered.
+			skillNextLevelExp = PlayerPrefs.GetFloat("skillNextLevelExp") * PlayerPrefs.GetInt("skillLevel");
+			skillNextLevelExp *= (float)1 - PlayerPrefs.GetFloat("coolDownEarned");
+			
+			if(!(skillNextLevelExp <= PlayerPrefs.GetFloat("skillNextLevelExp")))
+			PlayerPrefs.SetFloat("skillNextLevelExp", skillNextLevelExp);	
+			characterExpGained = (int)(PlayerPrefs.GetInt("characterExpGained") * PlayerPrefs.GetInt("skillLevel"));
+			
+			PlayerPrefs.SetInt("showcurrentExp", (int)(PlayerPrefs.GetInt("showcurrentExp") + characterExpGained));
+			skillExp = (float)0;
+
+		}
+		
+	}
+	/// <summary>
+	/// Level, exp gain and money bounds are only ever raised. skillExp is written whenever it
+	/// differs.
+	/// </summary>
+	public virtual void SetPrefs (){
+		
+		if(skillLevel > PlayerPrefs.GetInt("skillLevel"))
+		PlayerPrefs.SetInt("skillLevel", skillLevel);
+				
+		if(characterExpGained > PlayerPrefs.GetInt("characterExpGained"))
+		PlayerPrefs.SetInt("characterExpGained", (int)characterExpGained);
+		
+		if(minmoney > PlayerPrefs.GetInt("minmoney"))
+		PlayerPrefs.SetInt("minmoney", (int)minmoney);
+				
+		if(maxmoney > PlayerPrefs.GetInt("maxmoney"))
+		PlayerPrefs.SetInt("maxmoney", (int)maxmoney);
+		
+		if(skillExp != PlayerPrefs.GetFloat("skillExp"))
+		PlayerPrefs.SetFloat("skillExp", (float)skillExp);
+		if(skillLevel != PlayerPrefs.GetInt("skillLevel"))
+		PlayerPrefs.SetInt("skillLevel", (int)skillLevel);
+	}
+	public virtual void OnApplicationResume (){
+		// Saved progress above 1 s resumes the timed upgrade. Otherwise the button waits.
+		if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= (float)1))
+		{
+		InvokeRepeating("Upgrading", 0.02f, 0.02f);
+		skillExp = PlayerPrefs.GetFloat("timeDifference");
+		}
+		else if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= (float)1) && !(PlayerPrefs.GetFloat("closeCurrentExp") + PlayerPrefs.GetFloat("timeDifference") <= PlayerPrefs.GetFloat("skillNextLevelExp")))
+		{		
+			skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - (float)1.5f;
+			InvokeRepeating("Upgrading", 0.02f, 0.02f);
+		}
+		else
+			InvokeRepeating("ButtonStart", 0.02f, 0.02f);
+	}
+}
