@@ -66,6 +66,7 @@ public class Piss2 : MonoBehaviour {
 	public AudioSource celebration;
 	
 	public virtual void Start() {
+		StartCoroutine_Auto(StartGame());
 	}
 	
 	public virtual void Mains() {
