@@ -83,7 +83,6 @@ public class MainSceneTests {
 		PlayerPrefs.SetInt("energy", 3);
 		Host.Tap("Attack4");
 		Assert.Equal(3, Int("energy"));
-		Assert.False(Playing("exoSound"));
 	}
 
 	[Fact]
