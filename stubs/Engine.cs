@@ -23,7 +23,7 @@ namespace UnityEngine {
 			Time.now += deltaTime;
 			Time.frameCount++;
 			List<MonoBehaviour> behaviours = GameObject.all.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-			List<MonoBehaviour> live = behaviours.Where(b => b.gameObject.activeSelf && b.enabled).ToList();
+			List<MonoBehaviour> live = behaviours.Where(b => b.gameObject.activeSelf).ToList();
 			foreach (MonoBehaviour behaviour in live.Where(b => !b.started)) {
 				behaviour.started = true;
 				behaviour.Call("Start");
