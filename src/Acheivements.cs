@@ -54,10 +54,11 @@ public class Acheivements : MonoBehaviour
 		jewelleryText.text = PlayerPrefs.GetInt("jewelerymainLevel").ToString("F0") + "/" + PlayerPrefs.GetInt("jewelleryUnlock").ToString("F0");
 		tradingText.text = PlayerPrefs.GetInt("tradingmainLevel").ToString("F0") + "/" + PlayerPrefs.GetInt("tradingUnlock").ToString("F0");
 		
-		// Fires only when the level equals the stored threshold exactly. Doubling the threshold in
-		// the same tick stops the next tick from firing again, so the thresholds run 5, 10, 20,
-		// 40.
-		if (PlayerPrefs.GetInt("characterLevel") == PlayerPrefs.GetInt("charUnlock"))
+		// Doubling the threshold in the same tick stops the next tick from firing again, so the
+		// thresholds run 5, 10, 20, 40. The character's level can pass a threshold between two
+		// ticks, so it fires at or above it, once a tick for each threshold passed. A skill level
+		// here rises at most one a tick, in step with this, so it fires at the threshold exactly.
+		if (PlayerPrefs.GetInt("characterLevel") >= PlayerPrefs.GetInt("charUnlock"))
 		{
 			// Every unlock in a tick replays the same shared effect, so two unlocks in one tick
 			// play it twice in a row.

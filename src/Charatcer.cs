@@ -39,8 +39,9 @@ public class Charatcer : MonoBehaviour {
 	public TextMesh printDifference;
 	
 	public virtual void Start() {
-		InvokeRepeating("MainRepeat", 0.02f, 0.02f);
+		// PrefsFunc is scheduled first, so a new save holds nextLevelExp before MainRepeat checks it.
 		InvokeRepeating("PrefsFunc", 0.02f, 0.02f);
+		InvokeRepeating("MainRepeat", 0.02f, 0.02f);
 		// These starting values are reset on every Start. PrefsFunc writes only values above the
 		// saved ones, so a higher saved amount survives.
 		energy = 2;
@@ -49,23 +50,27 @@ public class Charatcer : MonoBehaviour {
 	
 	public virtual void MainRepeat() {
 		printDifference.text = RuntimeServices.op_Addition(string.Empty, (object)System.DateTime.Now);
-		showcurrentExp += Time.deltaTime;
+		// Each call adds the 0.02 s between calls, whatever the frame rate.
+		showcurrentExp += 0.02f;
 		currentExp = ((int)showcurrentExp);
-		// If the saved display value runs ahead of saved currentExp by more than 0.01, pull the
-		// local value back to just under it.
-		if (!(PlayerPrefs.GetFloat("showcurrentExp") <= (float)PlayerPrefs.GetInt("currentExp") + 0.01f)) {
+		// saved currentExp is the whole part of the saved display value. If the display value runs
+		// a whole point or more ahead of it, as when PrefsFunc has dropped currentExp to 0, pull
+		// the local value back to just under it.
+		if (!(PlayerPrefs.GetFloat("showcurrentExp") <= (float)PlayerPrefs.GetInt("currentExp") + 1)) {
 			showcurrentExp = (float)PlayerPrefs.GetInt("currentExp") - 0.01f;
 		}
 		moneyText.text = RuntimeServices.op_Addition("Money : ", PlayerPrefs.GetInt("money").ToString("F0"));
 		energyText.text = RuntimeServices.op_Addition("Energy : ", PlayerPrefs.GetInt("energy").ToString("F0"));
-		progreeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetInt("showcurrentExp").ToString("F0"), " / "), PlayerPrefs.GetInt("nextLevelExp").ToString("F0"));
+		progreeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetFloat("showcurrentExp").ToString("F0"), " / "), PlayerPrefs.GetInt("nextLevelExp").ToString("F0"));
 		leveltext.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("characterlevel").ToString("F0"));
 		// The float cast comes before the division, so this is a fraction, e.g. 3 / 10 gives 0.3
 		// through the animation.
-		progressBar.animation["ProgressBar"].time = (float)PlayerPrefs.GetInt("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");
+		progressBar.animation["ProgressBar"].time = (float)PlayerPrefs.GetFloat("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");
 		progressBar.animation.Play();
-		if (PlayerPrefs.GetInt("showcurrentExp") >= PlayerPrefs.GetInt("nextLevelExp")) {
-			currentExp -= PlayerPrefs.GetInt("nextLevelExp");
+		if (PlayerPrefs.GetFloat("showcurrentExp") >= PlayerPrefs.GetInt("nextLevelExp")) {
+			// currentExp is taken from showcurrentExp on each call, so the spent experience comes
+			// off showcurrentExp.
+			showcurrentExp -= PlayerPrefs.GetInt("nextLevelExp");
 			// Example: 10 needed at saved level 2 becomes 10 * 1.5 * 2 = 30. Level 1 gives 15, and
 			// a saved level of 0 gives 0.
 			nextLevelExp = ((int)((float)nextLevelExp * (1.5f * (float)PlayerPrefs.GetInt("characterlevel"))));

@@ -26,11 +26,23 @@ public class Items : MonoBehaviour {
 	[NonSerialized]
 	public static float coolDownEarned;
 	
+	private bool tapped;
+	
 	public virtual void Start() {
 		// The starting 5 is saved only if it beats the stored value.
 		itemNextLevelExp = 5;
 		InvokeRepeating("ButtonStart", 0.02f, 0.02f);
 		InvokeRepeating("SettingPrefs", 0.02f, 0.02f);
+	}
+	
+	/// <summary>
+	/// A press lasts one frame, and ButtonStart runs every 0.02 s rather than every frame, so a
+	/// press made while ButtonStart is scheduled is kept for its next run.
+	/// </summary>
+	public virtual void Update() {
+		if (Input.GetMouseButtonDown(0) && IsInvoking("ButtonStart")) {
+			tapped = true;
+		}
 	}
 	
 	public virtual void ButtonStart() {
@@ -39,7 +51,7 @@ public class Items : MonoBehaviour {
 		RaycastHit hit = new RaycastHit();
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
 			if (hit.collider.name == "Items") {
-				if (Input.GetMouseButtonDown(0)) {
+				if (tapped) {
 					if (Charatcer.energy > 0) {
 						// The cost must be strictly below current money, so cost 10 with money 10
 						// is refused.
@@ -54,11 +66,12 @@ public class Items : MonoBehaviour {
 				}
 			}
 		}
+		tapped = false;
 	}
 	
 	public virtual void Upgrading() {
 		CancelInvoke("ButtonStart");
-		itemExp += Time.deltaTime;
+		itemExp += 0.02f;
 		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(itemExp.ToString("f0"), " / "), PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0"));
 		progressBar.animation["ProgressBar"].time = itemExp / (float)PlayerPrefs.GetInt("itemNextLevelExp");
 		progressBar.animation.Play();
@@ -69,13 +82,12 @@ public class Items : MonoBehaviour {
 			// This uses the saved coolDownEarned from before the update on the next line. Example:
 			// 0.05 makes the skill threshold 0.95 of its value.
 			Skills.skillNextLevelExp *= 1 - PlayerPrefs.GetFloat("coolDownEarned");
-			// ItemLevel is read from prefs, which SettingPrefs may not yet have raised to the new
-			// itemLevel.
-			coolDownEarned = 0.05f * PlayerPrefs.GetInt("ItemLevel");
+			// The new itemLevel, which SettingPrefs has not yet saved as ItemLevel.
+			coolDownEarned = 0.05f * itemLevel;
 			CancelInvoke("Upgrading");
 			InvokeRepeating("ButtonStart", 0.02f, 0.02f);
-			// Example: saved 5 at saved ItemLevel 2 gives 10.
-			itemNextLevelExp = PlayerPrefs.GetInt("itemNextLevelExp") * PlayerPrefs.GetInt("ItemLevel");
+			// Example: saved 5 at the new itemLevel 2 gives 10.
+			itemNextLevelExp = PlayerPrefs.GetInt("itemNextLevelExp") * itemLevel;
 			itemExp = 0;
 		}
 	}

@@ -80,21 +80,21 @@ public class Piss1 : MonoBehaviour{
 		InvokeRepeating("Move", 0.02f, 0.02f);
 	}
 	/// <summary>
-	/// Runs every 0.02 s while a round is live. timer grows by Time.deltaTime per call, not by the
-	/// fixed 0.02 s interval.
+	/// Runs every 0.02 s while a round is live. timer grows by that 0.02 s per call, whatever the
+	/// frame rate.
 	/// </summary>
 	public virtual void Mains (){
 		water.renderer.enabled = true;
 		gameOver = false;
-		timer += Time.deltaTime;
+		timer += 0.02f;
 		time.GetComponent<TextMesh>().renderer.enabled = true;
 		weecolor = new Color((float)4.17f, (float)1.16f, (float)0, (float)0.9f);
 		
 		piss.Play();
 		
-		// A score of 10 ends the round. gameOver goes true here so code reading the static flag
-		// sees the end.
-		if (score == 10)
+		// A score of 10 or more ends the round, as hits between two calls can take it past 10.
+		// gameOver goes true here so code reading the static flag sees the end.
+		if (score >= 10)
 		{	
 			cam.animation.Stop("PissIdle");
 			StartCoroutine_Auto(GameOver());

@@ -73,15 +73,15 @@ public class Piss2 : MonoBehaviour {
 		water.renderer.enabled = true;
 		gameOver = false;
 		// timer is static and keeps running across rounds. It is cleared only when a restart touch
-		// is read.
-		timer += Time.deltaTime;
+		// is read. Each call adds the 0.02 s between calls, whatever the frame rate.
+		timer += 0.02f;
 		time.GetComponent(typeof(TextMesh)).renderer.enabled = true;
 		// The colour is scaled by timer / 15, e.g. half strength at 7.5 s. It stops changing once
 		// timer reaches 25.
 		weecolor = new Color(4.17f, 1.16f, (float)0, 0.9f);
 		piss.Play();
-		// The round ends only when score equals exactly 10.
-		if (score == 10) {
+		// The round ends once score reaches 10. Hits in frames between two calls can take it past 10.
+		if (score >= 10) {
 			cam.animation.Stop("PissIdle");
 			// GameOver cancels Mains and Move, so this body finishes but is not called again.
 			StartCoroutine_Auto(GameOver());

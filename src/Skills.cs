@@ -34,14 +34,17 @@ public class Skills : MonoBehaviour {
 	
 	public DateTime progressTime;
 	
+	private bool tapped;
+	
 	public virtual void Start() {
 		// This static is reset on every Start. Items also shrinks it.
 		skillNextLevelExp = 5;
 		// A saved closeCurrentExp above 1 means a skill was mid-upgrade when last saved, so resume
-		// it.
+		// it from that progress.
 		if (!(PlayerPrefs.GetFloat("closeCurrentExp") <= 1)) {
 			InvokeRepeating("Upgrading", 0.02f, 0.02f);
 			skillExp = PlayerPrefs.GetFloat("timeDifference");
+			startTime = System.DateTime.Now.AddSeconds(-PlayerPrefs.GetFloat("closeCurrentExp"));
 		}
 		else {
 			if (!(PlayerPrefs.GetFloat("closeCurrentExp") <= 1) && !(PlayerPrefs.GetFloat("closeCurrentExp") + PlayerPrefs.GetFloat("timeDifference") <= PlayerPrefs.GetFloat("skillNextLevelExp"))) {
@@ -55,13 +58,23 @@ public class Skills : MonoBehaviour {
 		InvokeRepeating("SetPrefs", 0.02f, 0.02f);
 	}
 	
+	/// <summary>
+	/// A press lasts one frame, and ButtonStart runs every 0.02 s rather than every frame, so a
+	/// press made while ButtonStart is scheduled is kept for its next run.
+	/// </summary>
+	public virtual void Update() {
+		if (Input.GetMouseButtonDown(0) && IsInvoking("ButtonStart")) {
+			tapped = true;
+		}
+	}
+	
 	public virtual void ButtonStart() {
 		levelText.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("skillLevel").ToString("F0"));
 		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(skillExp, " / "), PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0"));
 		RaycastHit hit = new RaycastHit();
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
 			if (hit.collider.name == "Skills") {
-				if (Input.GetMouseButtonDown(0)) {
+				if (tapped) {
 					if (Charatcer.energy > 0) {
 						Charatcer.energy = (Charatcer.energy - 1);
 						// Progress is measured from this wall-clock time, not summed frame time.
@@ -71,6 +84,7 @@ public class Skills : MonoBehaviour {
 				}
 			}
 		}
+		tapped = false;
 	}
 	
 	public virtual void Upgrading() {
@@ -96,9 +110,9 @@ public class Skills : MonoBehaviour {
 			if (skillLevel > PlayerPrefs.GetInt("skillLevel")) {
 				PlayerPrefs.SetInt("skillLevel", skillLevel);
 			}
-			skillNextLevelExp *= 1 - PlayerPrefs.GetFloat("coolDownEarned");
-			// Example: saved 5 at skill level 2 gives 10.
+			// Example: saved 5 at skill level 2 gives 10, and a saved cooldown of 0.05 makes it 9.5.
 			skillNextLevelExp = ((float)PlayerPrefs.GetFloat("skillNextLevelExp") * (float)PlayerPrefs.GetInt("skillLevel"));
+			skillNextLevelExp *= 1 - PlayerPrefs.GetFloat("coolDownEarned");
 			// Example: saved 3 at skill level 2 gives 6, added to the character's experience.
 			characterExpGained = PlayerPrefs.GetInt("characterExpGained") * PlayerPrefs.GetInt("skillLevel");
 			Charatcer.currentExp += characterExpGained;

@@ -30,12 +30,15 @@ public class Skills1 : MonoBehaviour{
 	public long temp;
 	public Skills1 (){}
 	/// <summary>
-	/// Clears every saved key, including other screens' values, before setting the first threshold
-	/// to 5. After the wipe skillExp reads 0, so only ButtonStart and SetPrefs get scheduled here.
+	/// A save with no threshold yet is new: it is cleared and given the first threshold of 5, so
+	/// skillExp reads 0 and only ButtonStart and SetPrefs get scheduled. A saved game is kept.
 	/// </summary>
 	public virtual void Start (){
+		if(PlayerPrefs.GetFloat("skillNextLevelExp") == (float)0)
+		{
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetFloat("skillNextLevelExp", (float)5);
+		}
 		if(!(PlayerPrefs.GetFloat("skillExp") <= (float)1))
 		InvokeRepeating("Upgrading", 0.02f, 0.02f);
 		if(!(PlayerPrefs.GetFloat("skillExp") <= PlayerPrefs.GetFloat("skillNextLevelExp")))

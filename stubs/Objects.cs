@@ -96,6 +96,7 @@ namespace UnityEngine {
 			invocations.Add(new Invocation { methodName = methodName, due = Time.now + time, rate = repeatRate });
 
 		public void CancelInvoke(string methodName) => invocations.RemoveAll(i => i.methodName == methodName);
+		public bool IsInvoking(string methodName) => invocations.Any(i => i.methodName == methodName);
 
 		// The routine runs at once up to its first yield.
 		public Coroutine StartCoroutine(IEnumerator routine) {

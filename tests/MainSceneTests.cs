@@ -224,6 +224,9 @@ public class MainSceneTests {
 		PlayerPrefs.SetInt("characterLevel", 10);
 		Host.Wait(0.5, false);
 		Assert.Equal((20, 4), (Int("charUnlock"), Int("energy")));
+		PlayerPrefs.SetInt("characterLevel", 45);
+		Host.Wait(1, false);
+		Assert.Equal((80, 6), (Int("charUnlock"), Int("energy")));
 	}
 
 	[Fact]

@@ -39,6 +39,20 @@ public class PissSceneTests {
 	}
 
 	[Fact]
+	public void AtSixtyFramesASecondTheTimerKeepsTimeAndAStreamHeldOnTheTargetEndsTheRound() {
+		Host.Wait(4, false);
+		for (int i = 0; i < 65; i++)
+			PlayerLoop.RunFrame(1 / 60f);
+		Assert.Equal("1.0", Text(game.time));
+		// From here the tenth hit lands in a frame in which Mains is not called.
+		for (int i = 0; i < 20; i++) {
+			GameObject.Find("target").SendMessage("OnParticleCollision", game.gameObject);
+			PlayerLoop.RunFrame(1 / 60f);
+		}
+		Assert.True(game.celebration.isPlaying);
+	}
+
+	[Fact]
 	public void TiltMovesDoodATenthEachTick() {
 		Host.Wait(4.1, false);
 		Input.acceleration = new Vector3(1, 0.5f, 0);
