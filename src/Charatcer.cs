@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Drives the character's level, experience, money and energy display every 0.02 s. Live values sit
@@ -49,7 +47,7 @@ public class Charatcer : MonoBehaviour {
 	}
 	
 	public virtual void MainRepeat() {
-		printDifference.text = RuntimeServices.op_Addition(string.Empty, (object)System.DateTime.Now);
+		printDifference.text = System.DateTime.Now.ToString();
 		// Each call adds the 0.02 s between calls, whatever the frame rate.
 		showcurrentExp += 0.02f;
 		currentExp = ((int)showcurrentExp);
@@ -59,10 +57,10 @@ public class Charatcer : MonoBehaviour {
 		if (!(PlayerPrefs.GetFloat("showcurrentExp") <= (float)PlayerPrefs.GetInt("currentExp") + 1)) {
 			showcurrentExp = (float)PlayerPrefs.GetInt("currentExp") - 0.01f;
 		}
-		moneyText.text = RuntimeServices.op_Addition("Money : ", PlayerPrefs.GetInt("money").ToString("F0"));
-		energyText.text = RuntimeServices.op_Addition("Energy : ", PlayerPrefs.GetInt("energy").ToString("F0"));
-		progreeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetFloat("showcurrentExp").ToString("F0"), " / "), PlayerPrefs.GetInt("nextLevelExp").ToString("F0"));
-		leveltext.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("characterlevel").ToString("F0"));
+		moneyText.text = "Money : " + PlayerPrefs.GetInt("money").ToString("F0");
+		energyText.text = "Energy : " + PlayerPrefs.GetInt("energy").ToString("F0");
+		progreeText.text = PlayerPrefs.GetFloat("showcurrentExp").ToString("F0") + " / " + PlayerPrefs.GetInt("nextLevelExp").ToString("F0");
+		leveltext.text = "Level :" + PlayerPrefs.GetInt("characterlevel").ToString("F0");
 		// The float cast comes before the division, so this is a fraction, e.g. 3 / 10 gives 0.3
 		// through the animation.
 		progressBar.animation["ProgressBar"].time = (float)PlayerPrefs.GetFloat("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");

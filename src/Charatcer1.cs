@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -102,38 +100,38 @@ public class Charatcer1 : MonoBehaviour {
             }
         }
 
-        this.moneyText.text = RuntimeServices.op_Addition(((string)("Money : ")), (PlayerPrefs.GetInt("money")).ToString("F0"));
-        this.energyText.text = RuntimeServices.op_Addition(((string)("Energy : ")), (PlayerPrefs.GetInt("energy")).ToString("F0"));
+        this.moneyText.text = "Money : " + PlayerPrefs.GetInt("money").ToString("F0");
+        this.energyText.text = "Energy : " + PlayerPrefs.GetInt("energy").ToString("F0");
 
         // Experience is stored as a float while its target is an int. For example, 1500 shows as
         // "1.5k/ " and 2,500,000 as "2.50m/ ".
         if (PlayerPrefs.GetFloat("charactercurrentExp") >= 1000 && PlayerPrefs.GetFloat("charactercurrentExp") <= 999999)
         {
-            this.expText.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat("charactercurrentExp") / 1000f).ToString("F1"), "k/ ");
+            this.expText.text = (PlayerPrefs.GetFloat("charactercurrentExp") / 1000f).ToString("F1") + "k/ ";
         }
         else if (PlayerPrefs.GetFloat("charactercurrentExp") >= 1000000)
         {
-            this.expText.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat("charactercurrentExp") / 1000000f).ToString("F2"), "m/ ");
+            this.expText.text = (PlayerPrefs.GetFloat("charactercurrentExp") / 1000000f).ToString("F2") + "m/ ";
         }
         else
         {
-            this.expText.text = RuntimeServices.op_Addition(((string)(PlayerPrefs.GetFloat("charactercurrentExp")).ToString("F0")), "/ " );
+            this.expText.text = PlayerPrefs.GetFloat("charactercurrentExp").ToString("F0") + "/ ";
         }
 
         if (PlayerPrefs.GetInt("characternextLevelExp") >= 1000 && PlayerPrefs.GetInt("characternextLevelExp") <= 999999)
         {
-            this.expText2.text = RuntimeServices.op_Addition((PlayerPrefs.GetInt("characternextLevelExp") / 1000f).ToString("F1"), "k ");
+            this.expText2.text = (PlayerPrefs.GetInt("characternextLevelExp") / 1000f).ToString("F1") + "k ";
         }
         else if (PlayerPrefs.GetInt("characternextLevelExp") >= 1000000)
         {
-            this.expText2.text = RuntimeServices.op_Addition((PlayerPrefs.GetInt("characternextLevelExp") / 1000000f).ToString("F2"), "m ");
+            this.expText2.text = (PlayerPrefs.GetInt("characternextLevelExp") / 1000000f).ToString("F2") + "m ";
         }
         else
         {
             this.expText2.text = PlayerPrefs.GetInt("characternextLevelExp").ToString("F0");
         }
 
-        this.leveltext.text = RuntimeServices.op_Addition(((string)("Level :")), PlayerPrefs.GetInt("characterLevel").ToString("F0"));
+        this.leveltext.text = "Level :" + PlayerPrefs.GetInt("characterLevel").ToString("F0");
 
         // Check for level up
         if (PlayerPrefs.GetFloat("charactercurrentExp") >= PlayerPrefs.GetInt("characternextLevelExp"))

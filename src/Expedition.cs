@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -85,23 +83,23 @@ public class Expedition : MonoBehaviour
 
         if (PlayerPrefs.GetFloat(nameCurrentExp) > 60 && PlayerPrefs.GetFloat(nameCurrentExp) < 3600)
         {
-            this.expText.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameCurrentExp) / 60)).ToString("F0"), ((string)"m / "));
+            this.expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60).ToString("F0") + "m / ";
         }
         else
         {
             if (PlayerPrefs.GetFloat(nameCurrentExp) > 3600 && PlayerPrefs.GetFloat(nameCurrentExp) < 86400)
             {
-                this.expText.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60)).ToString("F1"), ((string)"h / "));
+                this.expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60).ToString("F1") + "h / ";
             }
             else
             {
                 if (PlayerPrefs.GetFloat(nameCurrentExp) > 86400)
                 {
-                    this.expText.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60 / 24)).ToString("F1"), ((string)"d / "));
+                    this.expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60 / 24).ToString("F1") + "d / ";
                 }
                 else
                 {
-                    this.expText.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(nameCurrentExp)).ToString("F0"), ((string)"s / "));
+                    this.expText.text = PlayerPrefs.GetFloat(nameCurrentExp).ToString("F0") + "s / ";
                 }
             }
         }
@@ -110,23 +108,23 @@ public class Expedition : MonoBehaviour
 
         if (PlayerPrefs.GetFloat(nameNextLevelExp) > 60 && PlayerPrefs.GetFloat(nameNextLevelExp) < 3600)
         {
-            this.expText2.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameNextLevelExp) / 60)).ToString("F0"), ((string)"m  "));
+            this.expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60).ToString("F0") + "m  ";
         }
         else
         {
             if (PlayerPrefs.GetFloat(nameNextLevelExp) > 3600 && PlayerPrefs.GetFloat(nameNextLevelExp) < 86400)
             {
-                this.expText2.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60)).ToString("F1"), ((string)"h  "));
+                this.expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60).ToString("F1") + "h  ";
             }
             else
             {
                 if (PlayerPrefs.GetFloat(nameNextLevelExp) > 86400)
                 {
-                    this.expText2.text = RuntimeServices.op_Addition(((PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60 / 24)).ToString("F1"), ((string)"d  "));
+                    this.expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60 / 24).ToString("F1") + "d  ";
                 }
                 else
                 {
-                    this.expText2.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(nameNextLevelExp)).ToString("F0"), "s  ");
+                    this.expText2.text = PlayerPrefs.GetFloat(nameNextLevelExp).ToString("F0") + "s  ";
                 }
             }
         }
@@ -142,9 +140,9 @@ public class Expedition : MonoBehaviour
             this.energyCst.color = Color.black;
         }
 
-        this.energyCst.text = RuntimeServices.op_Addition("EnergyCost : ", energyCost.ToString("F0"));
+        this.energyCst.text = "EnergyCost : " + energyCost.ToString("F0");
 
-        this.materialWin.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Materials :", minMaterials.ToString("F0")), " - "), maxMaterials.ToString("F0"));
+        this.materialWin.text = "Materials :" + minMaterials.ToString("F0") + " - " + maxMaterials.ToString("F0");
     }
 
     public virtual void Upgrading()

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// A tappable item. Spending one energy and upgradeCost starts a timed upgrade. Finishing it
@@ -46,8 +44,8 @@ public class Items : MonoBehaviour {
 	}
 	
 	public virtual void ButtonStart() {
-		levelText.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("ItemLevel").ToString("F0"));
-		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(itemExp, " / "), PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0"));
+		levelText.text = "Level :" + PlayerPrefs.GetInt("ItemLevel").ToString("F0");
+		expText.text = itemExp + " / " + PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0");
 		RaycastHit hit = new RaycastHit();
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
 			if (hit.collider.name == "Items") {
@@ -72,7 +70,7 @@ public class Items : MonoBehaviour {
 	public virtual void Upgrading() {
 		CancelInvoke("ButtonStart");
 		itemExp += 0.02f;
-		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(itemExp.ToString("f0"), " / "), PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0"));
+		expText.text = itemExp.ToString("f0") + " / " + PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0");
 		progressBar.animation["ProgressBar"].time = itemExp / (float)PlayerPrefs.GetInt("itemNextLevelExp");
 		progressBar.animation.Play();
 		if (!(itemExp < (float)PlayerPrefs.GetInt("itemNextLevelExp"))) {

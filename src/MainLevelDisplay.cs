@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -43,39 +41,39 @@ public class MainLevelDisplay : MonoBehaviour
         // through to the plain branch and shows "1000 / ".
         if (PlayerPrefs.GetFloat(maincurrentExp) > 1000 && PlayerPrefs.GetFloat(maincurrentExp) < 1000000)
         {
-            this.expText.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(maincurrentExp) / 1000f).ToString("F0"), ((string)"k / "));
+            this.expText.text = (PlayerPrefs.GetFloat(maincurrentExp) / 1000f).ToString("F0") + "k / ";
         }
         else
         {
             if (PlayerPrefs.GetFloat(maincurrentExp) > 1000000)
             {
-                this.expText.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(maincurrentExp) / 1000000f).ToString("F1"), ((string)"m / "));
+                this.expText.text = (PlayerPrefs.GetFloat(maincurrentExp) / 1000000f).ToString("F1") + "m / ";
             }
 
             else
             {
-                this.expText.text = RuntimeServices.op_Addition(PlayerPrefs.GetFloat(maincurrentExp).ToString("F0"), ((string)" / "));
+                this.expText.text = PlayerPrefs.GetFloat(maincurrentExp).ToString("F0") + " / ";
             }
         }
 
         if (PlayerPrefs.GetFloat(mainnextLevelExp) > 1000 && PlayerPrefs.GetFloat(mainnextLevelExp) < 1000000)
         {
-            this.expText2.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(mainnextLevelExp) / 1000f).ToString("F0"), ((string)"k"));
+            this.expText2.text = (PlayerPrefs.GetFloat(mainnextLevelExp) / 1000f).ToString("F0") + "k";
         }
         else
         {
             if (PlayerPrefs.GetFloat(mainnextLevelExp) > 1000000)
             {
-                this.expText2.text = RuntimeServices.op_Addition((PlayerPrefs.GetFloat(mainnextLevelExp) / 1000000f).ToString("F1"), ((string)"m"));
+                this.expText2.text = (PlayerPrefs.GetFloat(mainnextLevelExp) / 1000000f).ToString("F1") + "m";
             }
 
             else
             {
-                this.expText2.text = RuntimeServices.op_Addition(PlayerPrefs.GetFloat(mainnextLevelExp).ToString("F0"), string.Empty);
+                this.expText2.text = PlayerPrefs.GetFloat(mainnextLevelExp).ToString("F0");
             }
         }
 
-        this.leveltext.text = RuntimeServices.op_Addition(((string)("Level : ")), PlayerPrefs.GetInt(mainLevel).ToString("F0"));
+        this.leveltext.text = "Level : " + PlayerPrefs.GetInt(mainLevel).ToString("F0");
         // Runs every half second and handles at most one level per tick, so surplus experience
         // carries over to later ticks.
         if (!(PlayerPrefs.GetFloat(maincurrentExp) < PlayerPrefs.GetFloat(mainnextLevelExp)))

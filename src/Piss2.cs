@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Tilt-controlled timed round. Mains and Move poll every 0.02 s until score hits 10, then the best
@@ -212,7 +210,7 @@ public class Piss2 : MonoBehaviour {
 			}
 		}
 		yield return new WaitForSeconds((float)2);
-		((TextMesh)highScore.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetFloat("HScore").ToString("F1"));
+		((TextMesh)highScore.GetComponent(typeof(TextMesh))).text = PlayerPrefs.GetFloat("HScore").ToString("F1");
 		((TextMesh)endScore.GetComponent(typeof(TextMesh))).text = timer.ToString("F1");
 	}
 	

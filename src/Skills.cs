@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// A tappable skill timed by wall-clock seconds. Finishing pays a random amount of money and
@@ -69,8 +67,8 @@ public class Skills : MonoBehaviour {
 	}
 	
 	public virtual void ButtonStart() {
-		levelText.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("skillLevel").ToString("F0"));
-		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(skillExp, " / "), PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0"));
+		levelText.text = "Level :" + PlayerPrefs.GetInt("skillLevel").ToString("F0");
+		expText.text = skillExp + " / " + PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0");
 		RaycastHit hit = new RaycastHit();
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
 			if (hit.collider.name == "Skills") {
@@ -91,8 +89,8 @@ public class Skills : MonoBehaviour {
 		CancelInvoke("ButtonStart");
 		progressTime = System.DateTime.Now;
 		skillExp = (float)(progressTime - startTime).TotalSeconds;
-		levelText.text = RuntimeServices.op_Addition("Level :", PlayerPrefs.GetInt("skillLevel").ToString("F0"));
-		expText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(skillExp.ToString("f0"), " / "), PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0"));
+		levelText.text = "Level :" + PlayerPrefs.GetInt("skillLevel").ToString("F0");
+		expText.text = skillExp.ToString("f0") + " / " + PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0");
 		progressBar.animation["ProgressBar"].time = skillExp / (float)PlayerPrefs.GetFloat("skillNextLevelExp");
 		progressBar.animation.Play();
 		if (!(skillExp < (float)PlayerPrefs.GetFloat("skillNextLevelExp"))) {
