@@ -36,7 +36,7 @@ public class Charatcer1 : MonoBehaviour {
     {
         InvokeRepeating("MainRepeat", 0.02f, 0.1f);
         // This needs a scene object named "Rank" that has a SpriteRenderer, or Start fails.
-        this.rankImg = (SpriteRenderer)GameObject.Find("Rank").gameObject.GetComponent(typeof(SpriteRenderer));
+        this.rankImg = GameObject.Find("Rank").GetComponent<SpriteRenderer>();
     }
 
     public virtual void MainRepeat()

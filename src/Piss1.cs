@@ -64,13 +64,13 @@ public class Piss1 : MonoBehaviour{
 	/// </summary>
 	public virtual IEnumerator StartGame (){
 		CancelInvoke("Fadeplox");
-		fader = (float)0;
+		fader = 0;
 		startSound.audio.Play();
 		cam.animation.Play("CamStart");
 		dood.audio.Play();
 		instructions.SetActive(true);
 		
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		
 		cam.audio.Play();
 		cam.animation.Play("PissIdle");
@@ -88,7 +88,7 @@ public class Piss1 : MonoBehaviour{
 		gameOver = false;
 		timer += 0.02f;
 		time.GetComponent<TextMesh>().renderer.enabled = true;
-		weecolor = new Color((float)4.17f, (float)1.16f, (float)0, (float)0.9f);
+		weecolor = new Color(4.17f, 1.16f, 0, 0.9f);
 		
 		piss.Play();
 		
@@ -97,13 +97,13 @@ public class Piss1 : MonoBehaviour{
 		if (score >= 10)
 		{	
 			cam.animation.Stop("PissIdle");
-			StartCoroutine_Auto(GameOver());
+			StartCoroutine(GameOver());
 			cam.animation.Play("camrestart");
 			cam.audio.Stop();
 			gameOver = true;
 			celebration.Play();
-			StartCoroutine_Auto(Once());
-			advertisement.transform.localScale = new Vector3((float)6.78f, (float)8.16f, (float)11);
+			StartCoroutine(Once());
+			advertisement.transform.localScale = new Vector3(6.78f, 8.16f, 11);
 		}
 		
 		
@@ -112,9 +112,9 @@ public class Piss1 : MonoBehaviour{
 
 		// The tint scales with timer and stops changing from 25 s on. Example: at 7.5 s it is
 		// weecolor * 0.5 = (2.085, 0.58, 0, 0.45).
-		if(!(timer >= (float)25))
+		if(!(timer >= 25))
 		{
-		water.renderer.material.color = weecolor * timer / (float)15;
+		water.renderer.material.color = weecolor * timer / 15;
 		}
 		
 	}
@@ -135,16 +135,16 @@ public class Piss1 : MonoBehaviour{
 		restartFont.GetComponent<Renderer>().enabled = true;
 		
 		piss.Stop();
-		StartCoroutine_Auto(Scores());
-		score = (int)0;
+		StartCoroutine(Scores());
+		score = 0;
 		
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		
 		InvokeRepeating("EndAnimation", 0.01f, 0.03f);
 		water.renderer.enabled = false;
 		// The level loads only if the fade has already reached full opacity when the 3 s wait
 		// ends.
-		if(!(fader < (float)1))
+		if(!(fader < 1))
 		{
 		Application.LoadLevel("pissshitoff");
 		}
@@ -157,27 +157,27 @@ public class Piss1 : MonoBehaviour{
 	public virtual void EndAnimation (){
 		if(Input.touchCount == 1)
 		{
-		StartCoroutine_Auto(Restart());
+		StartCoroutine(Restart());
 		cam.animation.Stop("EndIdle");
-		timer = (float)0;
+		timer = 0;
 		endScore.GetComponent<Renderer>().enabled = false;
 		highScore.GetComponent<Renderer>().enabled = false;
 		}	
 	}
 	public virtual void Move (){
 		// Tilt is scaled down by 10, so a full 1 g tilt moves at most 0.1 units per call.
-		controler = Input.acceleration.y / (float)10;
+		controler = Input.acceleration.y / 10;
 		if(dood)
 		transform.LookAt(dood.transform);
 		
-		dood.transform.Translate(Input.acceleration.x / (float)10, (float)0, controler);
-		if(!(dood.transform.position.x >= (float)- 2.8f))
+		dood.transform.Translate(Input.acceleration.x / 10, 0, controler);
+		if(!(dood.transform.position.x >= -2.8f))
 		{
 		var position = dood.transform.position;
 		position.x = -2.799f;
 		dood.transform.position = position;
 		}
-		if(!(dood.transform.position.x <= (float)2.9f))
+		if(!(dood.transform.position.x <= 2.9f))
 		{
 		var position = dood.transform.position;
 		position.x = 2.899f;
@@ -185,13 +185,13 @@ public class Piss1 : MonoBehaviour{
 		}
 		// Past 3.8 the position jumps back to 2.79, not to the edge. The other three bounds snap
 		// to just inside the edge.
-		if(!(dood.transform.position.z <= (float)3.8f))
+		if(!(dood.transform.position.z <= 3.8f))
 		{
 		var position = dood.transform.position;
 		position.z = 2.79f;
 		dood.transform.position = position;
 		}
-		if(!(dood.transform.position.z >= (float)- 1))
+		if(!(dood.transform.position.z >= -1))
 		{
 		var position = dood.transform.position;
 		position.z = -0.999f;
@@ -204,7 +204,7 @@ public class Piss1 : MonoBehaviour{
 	public virtual void Fadeplox (){
 		
 		fader += Mathf.Clamp01(Time.deltaTime / 1.5f);
-		black = new Color((float)0, (float)0, (float)0, (float)1 * fader);
+		black = new Color(0, 0, 0, fader);
 		fade.renderer.material.color = black;
 	}
 	/// <summary>
@@ -217,9 +217,9 @@ public class Piss1 : MonoBehaviour{
 		else if(!(timer >= PlayerPrefs.GetFloat("HScore", timer)))		
 			PlayerPrefs.SetFloat("HScore", timer);
 		
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		
-			highScore.GetComponent<TextMesh>().text = (string.Empty + PlayerPrefs.GetFloat("HScore").ToString("F1"));
+			highScore.GetComponent<TextMesh>().text = PlayerPrefs.GetFloat("HScore").ToString("F1");
 		
 		
 				endScore.GetComponent<TextMesh>().text = timer.ToString("F1");
@@ -232,22 +232,22 @@ public class Piss1 : MonoBehaviour{
 		CancelInvoke("EndAnimation");
 		
 		cam.animation.Play("camend");
-		score = (int)0;
-		again = (int)1;
-		yield return new WaitForSeconds((float)2);
+		score = 0;
+		again = 1;
+		yield return new WaitForSeconds(2);
 		
 		gameOver = false;
 		cam.audio.Play();
 		cam.animation.Play("PissIdle");
 		piss.Play();
-		again = (int)0;
+		again = 0;
 		character.SetActive(true);
 		splash.particleEmitter.emit = true;
 		InvokeRepeating("Mains", 0.02f, 0.02f);
 		InvokeRepeating("Move", 0.02f, 0.02f);
 	}
 	public virtual IEnumerator Once (){
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 			
 			cam.animation.Play("EndIdle");
 		print(score);

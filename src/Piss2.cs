@@ -64,7 +64,7 @@ public class Piss2 : MonoBehaviour {
 	public AudioSource celebration;
 	
 	public virtual void Start() {
-		StartCoroutine_Auto(StartGame());
+		StartCoroutine(StartGame());
 	}
 	
 	public virtual void Mains() {
@@ -73,26 +73,26 @@ public class Piss2 : MonoBehaviour {
 		// timer is static and keeps running across rounds. It is cleared only when a restart touch
 		// is read. Each call adds the 0.02 s between calls, whatever the frame rate.
 		timer += 0.02f;
-		time.GetComponent(typeof(TextMesh)).renderer.enabled = true;
+		time.GetComponent<TextMesh>().renderer.enabled = true;
 		// The colour is scaled by timer / 15, e.g. half strength at 7.5 s. It stops changing once
 		// timer reaches 25.
-		weecolor = new Color(4.17f, 1.16f, (float)0, 0.9f);
+		weecolor = new Color(4.17f, 1.16f, 0, 0.9f);
 		piss.Play();
 		// The round ends once score reaches 10. Hits in frames between two calls can take it past 10.
 		if (score >= 10) {
 			cam.animation.Stop("PissIdle");
 			// GameOver cancels Mains and Move, so this body finishes but is not called again.
-			StartCoroutine_Auto(GameOver());
+			StartCoroutine(GameOver());
 			cam.animation.Play("camrestart");
 			cam.audio.Stop();
 			gameOver = true;
 			celebration.Play();
-			StartCoroutine_Auto(Once());
-			advertisement.transform.localScale = new Vector3(6.78f, 8.16f, (float)11);
+			StartCoroutine(Once());
+			advertisement.transform.localScale = new Vector3(6.78f, 8.16f, 11);
 		}
-		((TextMesh)time.GetComponent(typeof(TextMesh))).text = timer.ToString("F1");
+		time.GetComponent<TextMesh>().text = timer.ToString("F1");
 		if (!(timer >= 25)) {
-			water.renderer.material.color = weecolor * timer / (float)15;
+			water.renderer.material.color = weecolor * timer / 15;
 		}
 	}
 	
@@ -101,17 +101,17 @@ public class Piss2 : MonoBehaviour {
 		CancelInvoke("Move");
 		splash.particleEmitter.emit = false;
 		character.SetActive(false);
-		time.GetComponent(typeof(TextMesh)).renderer.enabled = false;
-		((Renderer)highScore.GetComponent(typeof(Renderer))).enabled = true;
-		((Renderer)endScore.GetComponent(typeof(Renderer))).enabled = true;
-		((Renderer)restartFont.GetComponent(typeof(Renderer))).enabled = true;
+		time.GetComponent<TextMesh>().renderer.enabled = false;
+		highScore.GetComponent<Renderer>().enabled = true;
+		endScore.GetComponent<Renderer>().enabled = true;
+		restartFont.GetComponent<Renderer>().enabled = true;
 		piss.Stop();
 		// Scores reads timer, not score, so resetting score afterwards does not affect the saved
 		// time.
-		StartCoroutine_Auto(Scores());
+		StartCoroutine(Scores());
 		score = 0;
 		// The 3 s delay keeps restart touches from being read until the result is shown.
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		InvokeRepeating("EndAnimation", 0.01f, 0.03f);
 		water.renderer.enabled = false;
 		// The level loads only if fader is already at least 1 here. Only Fadeplox raises fader.
@@ -127,7 +127,7 @@ public class Piss2 : MonoBehaviour {
 		cam.animation.Play("CamStart");
 		dood.audio.Play();
 		instructions.SetActive(true);
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		cam.audio.Play();
 		cam.animation.Play("PissIdle");
 		character.SetActive(true);
@@ -139,11 +139,11 @@ public class Piss2 : MonoBehaviour {
 	public virtual void EndAnimation() {
 		// Exactly one touch is needed, checked every 0.03 s.
 		if (Input.touchCount == 1) {
-			StartCoroutine_Auto(Restart());
+			StartCoroutine(Restart());
 			cam.animation.Stop("EndIdle");
 			timer = 0;
-			((Renderer)endScore.GetComponent(typeof(Renderer))).enabled = false;
-			((Renderer)highScore.GetComponent(typeof(Renderer))).enabled = false;
+			endScore.GetComponent<Renderer>().enabled = false;
+			highScore.GetComponent<Renderer>().enabled = false;
 		}
 	}
 	
@@ -153,41 +153,29 @@ public class Piss2 : MonoBehaviour {
 		if (dood) {
 			transform.LookAt(dood.transform);
 		}
-		dood.transform.Translate(Input.acceleration.x / 10, (float)0, controler);
+		dood.transform.Translate(Input.acceleration.x / 10, 0, controler);
 		// Keep the character inside x from -2.8 to 2.9 and z from -1 to 3.8, snapping just inside
 		// each edge.
 		if (!(dood.transform.position.x >= -2.8f)) {
-			float temp_Float0;
-			Vector3 temp_Vector0;
-			temp_Float0 = -2.799f;
-			temp_Vector0 = dood.transform.position;
-			temp_Vector0.x = temp_Float0;
-			dood.transform.position = temp_Vector0;
+			Vector3 position = dood.transform.position;
+			position.x = -2.799f;
+			dood.transform.position = position;
 		}
 		if (!(dood.transform.position.x <= 2.9f)) {
-			float temp_Float1;
-			Vector3 temp_Vector1;
-			temp_Float1 = 2.899f;
-			temp_Vector1 = dood.transform.position;
-			temp_Vector1.x = temp_Float1;
-			dood.transform.position = temp_Vector1;
+			Vector3 position = dood.transform.position;
+			position.x = 2.899f;
+			dood.transform.position = position;
 		}
 		// Going past the far z edge snaps back to 2.79, not to the edge itself.
 		if (!(dood.transform.position.z <= 3.8f)) {
-			float temp_Float2;
-			Vector3 temp_Vector2;
-			temp_Float2 = 2.79f;
-			temp_Vector2 = dood.transform.position;
-			temp_Vector2.z = temp_Float2;
-			dood.transform.position = temp_Vector2;
+			Vector3 position = dood.transform.position;
+			position.z = 2.79f;
+			dood.transform.position = position;
 		}
 		if (!(dood.transform.position.z >= -1)) {
-			float temp_Float3;
-			Vector3 temp_Vector3;
-			temp_Float3 = -0.999f;
-			temp_Vector3 = dood.transform.position;
-			temp_Vector3.z = temp_Float3;
-			dood.transform.position = temp_Vector3;
+			Vector3 position = dood.transform.position;
+			position.z = -0.999f;
+			dood.transform.position = position;
 		}
 	}
 	
@@ -195,7 +183,7 @@ public class Piss2 : MonoBehaviour {
 		// Each call adds the frame time over 1.5. Only the step is clamped, so the running total
 		// can pass 1.
 		fader += Mathf.Clamp01(Time.deltaTime / 1.5f);
-		black = new Color((float)0, (float)0, (float)0, 1 * fader);
+		black = new Color(0, 0, 0, fader);
 		fade.renderer.material.color = black;
 	}
 	
@@ -209,9 +197,9 @@ public class Piss2 : MonoBehaviour {
 				PlayerPrefs.SetFloat("HScore", timer);
 			}
 		}
-		yield return new WaitForSeconds((float)2);
-		((TextMesh)highScore.GetComponent(typeof(TextMesh))).text = PlayerPrefs.GetFloat("HScore").ToString("F1");
-		((TextMesh)endScore.GetComponent(typeof(TextMesh))).text = timer.ToString("F1");
+		yield return new WaitForSeconds(2);
+		highScore.GetComponent<TextMesh>().text = PlayerPrefs.GetFloat("HScore").ToString("F1");
+		endScore.GetComponent<TextMesh>().text = timer.ToString("F1");
 	}
 	
 	public virtual IEnumerator Restart() {
@@ -220,7 +208,7 @@ public class Piss2 : MonoBehaviour {
 		score = 0;
 		// again stays 1 for the 2 s restart delay.
 		again = 1;
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		gameOver = false;
 		cam.audio.Play();
 		cam.animation.Play("PissIdle");
@@ -233,7 +221,7 @@ public class Piss2 : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator Once() {
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		cam.animation.Play("EndIdle");
 		print(score);
 	}

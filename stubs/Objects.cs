@@ -30,7 +30,6 @@ namespace UnityEngine {
 
 		public Transform transform { get; }
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject => this;
 		public Renderer renderer => GetComponent<Renderer>();
 		public Collider collider => GetComponent<Collider>();
 		public Animation animation => GetComponent<Animation>();
@@ -66,7 +65,6 @@ namespace UnityEngine {
 		public Animation animation => gameObject.animation;
 		public AudioSource audio => gameObject.audio;
 		public ParticleEmitter particleEmitter => gameObject.particleEmitter;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 
@@ -105,8 +103,6 @@ namespace UnityEngine {
 				coroutines.Add(coroutine);
 			return coroutine;
 		}
-
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
 		static bool Advance(Coroutine coroutine) {
 			if (!coroutine.routine.MoveNext())
