@@ -6,25 +6,25 @@ using UnityEngine;
 [Serializable]
 public class Master : MonoBehaviour {
 
-	public DateTime attackstartTime = default(DateTime);
+	public DateTime attackstartTime;
 
-	public GameObject maincam = default(GameObject);
+	public GameObject maincam;
 
-	public TextMesh energyText = default(TextMesh);
+	public TextMesh energyText;
 
-	public TextMesh moneyText = default(TextMesh);
+	public TextMesh moneyText;
 
-	public AudioSource itemSound = default(AudioSource);
+	public AudioSource itemSound;
 
-	public AudioSource mainSound = default(AudioSource);
+	public AudioSource mainSound;
 
 	public bool mainMusic = false;
 
-	public AudioSource exoSound = default(AudioSource);
+	public AudioSource exoSound;
 
-	public AudioSource questSound = default(AudioSource);
+	public AudioSource questSound;
 
-	public SkillActivities[] mySkillz = default(SkillActivities[]);
+	public SkillActivities[] mySkillz;
 
 
 	public virtual void Start() {
@@ -38,7 +38,7 @@ public class Master : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		if ((Input.GetMouseButtonDown(0) != default(bool))) {
+		if (Input.GetMouseButtonDown(0)) {
 			// Every left click or tap starts a new coroutine. The coroutine runs in this frame
 			// until its first yield, so all quest and upgrade changes take effect at once, and
 			// only the delayed camera moves finish later.
@@ -47,14 +47,13 @@ public class Master : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This calls Gogogogo on each entry of mySkillz, one per frame, spreading the calls over
+	/// This calls StartUpdating on each entry of mySkillz, one per frame, spreading the calls over
 	/// mySkillz.Length frames. An empty array ends at once, and a null array throws on Length.
 	/// </summary>
 	public virtual IEnumerator Initialise() {
-		int i = default(int);
-		i = 0;
+		int i = 0;
 		while (i < mySkillz.Length) {
-			mySkillz[i].Gogogogo();
+			mySkillz[i].StartUpdating();
 			i++;
 			yield return null;
 		}
@@ -67,9 +66,9 @@ public class Master : MonoBehaviour {
 		if ((PlayerPrefs.GetInt("money") >= 1000) && (PlayerPrefs.GetInt("money") <= 999999)) {
 			// The float division keeps the fraction. Integer division would turn 12345 into
 			// "12.0k".
-			moneyText.text = "Money = " + (((float)(PlayerPrefs.GetInt("money")) / 1000f)).ToString("F1") + "k";
+			moneyText.text = "Money = " + (PlayerPrefs.GetInt("money") / 1000f).ToString("F1") + "k";
 		} else if (PlayerPrefs.GetInt("money") >= 1000000) {
-			moneyText.text = "Money = " + (((float)(PlayerPrefs.GetInt("money")) / 1000000f)).ToString("F2") + "m";
+			moneyText.text = "Money = " + (PlayerPrefs.GetInt("money") / 1000000f).ToString("F2") + "m";
 		} else {
 			// This branch also covers negative money, which prints without a suffix.
 			moneyText.text = "Money = " + PlayerPrefs.GetInt("money").ToString("F0");
@@ -79,12 +78,11 @@ public class Master : MonoBehaviour {
 	}
 
 	public virtual IEnumerator MainUpGradeCenter() {
-		RaycastHit hit = default(RaycastHit);
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		hit = new RaycastHit();
+		RaycastHit hit = new RaycastHit();
 		// The ray is capped at 100 units, so colliders farther from the camera never react to a
 		// tap.
-		if (Physics.Raycast(ray, out hit, (float)100)) {
+		if (Physics.Raycast(ray, out hit, 100)) {
 			// Every quest block is gated by its own "...Upgrading" flag being 0 and sets it to 1
 			// at the end. That stops a second tap from starting the same quest again and charging
 			// energy twice while it runs. Whatever clears the flag has to live outside this class.

@@ -47,13 +47,12 @@ public class SkillActivities : MonoBehaviour {
 	public GameObject unlockImg;
 	
 	public string unlockItemLevel;
-	private float secondPartTime;
 
 	public SkillActivities (){}
 	public virtual void Start (){
 		InvokeRepeating("Upgrading", 0.02f, 0.5f);
 	}
-	public virtual void Gogogogo (){
+	public virtual void StartUpdating (){
 		InvokeRepeating("ButtonStart", 0.02f, 0.05f);
 	}
 	/// <summary>
@@ -62,8 +61,8 @@ public class SkillActivities : MonoBehaviour {
 	/// </summary>
 	public virtual void ButtonStart (){
 	
-		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= (float)1))
-		PlayerPrefs.SetInt(upgrading, (int)1);
+		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= 1))
+		PlayerPrefs.SetInt(upgrading, 1);
 		
 		if(PlayerPrefs.GetInt(unlockItemLevel) >= unlockLevel)
 		{
@@ -80,12 +79,12 @@ public class SkillActivities : MonoBehaviour {
 		// run.
 		if(PlayerPrefs.GetInt(nameLevel) < 1)
 		{
-		PlayerPrefs.SetInt(nameLevel, (int)1);			
-		PlayerPrefs.SetInt(nameMinMoney, (int)minmoney);
-		PlayerPrefs.SetInt(nameMaxMoney, (int)maxmoney);	
-		PlayerPrefs.SetFloat(nameNextLevelExp, (float)NextLevelExp);
-		PlayerPrefs.SetInt(namecharacterExpGained, (int)characterExpGained);
-		PlayerPrefs.SetInt(nameskillExpGained, (int)skillExpEarned);
+		PlayerPrefs.SetInt(nameLevel, 1);			
+		PlayerPrefs.SetInt(nameMinMoney, minmoney);
+		PlayerPrefs.SetInt(nameMaxMoney, maxmoney);	
+		PlayerPrefs.SetFloat(nameNextLevelExp, NextLevelExp);
+		PlayerPrefs.SetInt(namecharacterExpGained, characterExpGained);
+		PlayerPrefs.SetInt(nameskillExpGained, skillExpEarned);
 		}
 				
 		if(PlayerPrefs.GetInt("energy") < engyCost)
@@ -96,22 +95,22 @@ public class SkillActivities : MonoBehaviour {
 			
 		// Both bounds are exclusive, so exactly 60, 3600 or 86400 falls through to seconds.
 		// Examples: 600 gives "10m / ", 5400 gives "1.5h / ", 3600 gives "3600s / ".
-		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= (float)60) && !(PlayerPrefs.GetFloat(nameCurrentExp) >= (float)60 * 60))
+		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= 60) && !(PlayerPrefs.GetFloat(nameCurrentExp) >= 60 * 60))
 			expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60).ToString("F0") + "m / ";
 		else
-		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= (float)60 * 60) && !(PlayerPrefs.GetFloat(nameCurrentExp) >= (float)60 * 60 * 24))
+		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= 60 * 60) && !(PlayerPrefs.GetFloat(nameCurrentExp) >= 60 * 60 * 24))
 			expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60).ToString("F1") + "h / ";
 		else 
-		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= (float)60 * 60 * 24))
+		if(!(PlayerPrefs.GetFloat(nameCurrentExp) <= 60 * 60 * 24))
 			expText.text = (PlayerPrefs.GetFloat(nameCurrentExp) / 60 / 60 / 24).ToString("F1") + "d / ";	
 		else expText.text = PlayerPrefs.GetFloat(nameCurrentExp).ToString("F0") + "s / "; 
-		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= (float)60) && !(PlayerPrefs.GetFloat(nameNextLevelExp) >= (float)60 * 60))
+		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= 60) && !(PlayerPrefs.GetFloat(nameNextLevelExp) >= 60 * 60))
 			expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60).ToString("F0") + "m  ";
 		else
-		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= (float)60 * 60) && !(PlayerPrefs.GetFloat(nameNextLevelExp) >= (float)60 * 60 * 24))
+		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= 60 * 60) && !(PlayerPrefs.GetFloat(nameNextLevelExp) >= 60 * 60 * 24))
 			expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60).ToString("F1") + "h  ";
 		else 
-		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= (float)60 * 60 * 24))
+		if(!(PlayerPrefs.GetFloat(nameNextLevelExp) <= 60 * 60 * 24))
 			expText2.text = (PlayerPrefs.GetFloat(nameNextLevelExp) / 60 / 60 / 24).ToString("F1") + "d  ";
 		else expText2.text = PlayerPrefs.GetFloat(nameNextLevelExp).ToString("F0") + "s  ";
 			
@@ -144,14 +143,14 @@ public class SkillActivities : MonoBehaviour {
 		if(!(PlayerPrefs.GetFloat(nameCurrentExp) < PlayerPrefs.GetFloat(nameNextLevelExp)))
 		{
 		collider.enabled = true;
-		PlayerPrefs.SetInt("money", (int)(PlayerPrefs.GetInt("money") + UnityEngine.Random.Range(PlayerPrefs.GetInt(nameMinMoney), PlayerPrefs.GetInt(nameMaxMoney))));
-		PlayerPrefs.SetInt("energy", (int)(PlayerPrefs.GetInt("energy") + engyCost));
+		PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + UnityEngine.Random.Range(PlayerPrefs.GetInt(nameMinMoney), PlayerPrefs.GetInt(nameMaxMoney)));
+		PlayerPrefs.SetInt("energy", PlayerPrefs.GetInt("energy") + engyCost);
 			
-		PlayerPrefs.SetFloat("charactercurrentExp", (float)(PlayerPrefs.GetInt(namecharacterExpGained) + PlayerPrefs.GetFloat("charactercurrentExp")));
-		PlayerPrefs.SetFloat(skillMainExp, (float)(PlayerPrefs.GetInt(nameskillExpGained) + PlayerPrefs.GetFloat(skillMainExp)));
+		PlayerPrefs.SetFloat("charactercurrentExp", PlayerPrefs.GetInt(namecharacterExpGained) + PlayerPrefs.GetFloat("charactercurrentExp"));
+		PlayerPrefs.SetFloat(skillMainExp, PlayerPrefs.GetInt(nameskillExpGained) + PlayerPrefs.GetFloat(skillMainExp));
 		
-		PlayerPrefs.SetFloat(nameCurrentExp, (float)0);
-		PlayerPrefs.SetInt(upgrading, (int)0);
+		PlayerPrefs.SetFloat(nameCurrentExp, 0f);
+		PlayerPrefs.SetInt(upgrading, 0);
 		collider.enabled = true;
 		expText.color = Color.black;
 		expText2.color = Color.black;
