@@ -50,20 +50,20 @@ public class Charatcer : MonoBehaviour {
 		printDifference.text = System.DateTime.Now.ToString();
 		// Each call adds the 0.02 s between calls, whatever the frame rate.
 		showcurrentExp += 0.02f;
-		currentExp = ((int)showcurrentExp);
+		currentExp = (int)showcurrentExp;
 		// saved currentExp is the whole part of the saved display value. If the display value runs
 		// a whole point or more ahead of it, as when PrefsFunc has dropped currentExp to 0, pull
 		// the local value back to just under it.
 		if (!(PlayerPrefs.GetFloat("showcurrentExp") <= (float)PlayerPrefs.GetInt("currentExp") + 1)) {
-			showcurrentExp = (float)PlayerPrefs.GetInt("currentExp") - 0.01f;
+			showcurrentExp = PlayerPrefs.GetInt("currentExp") - 0.01f;
 		}
 		moneyText.text = "Money : " + PlayerPrefs.GetInt("money").ToString("F0");
 		energyText.text = "Energy : " + PlayerPrefs.GetInt("energy").ToString("F0");
 		progreeText.text = PlayerPrefs.GetFloat("showcurrentExp").ToString("F0") + " / " + PlayerPrefs.GetInt("nextLevelExp").ToString("F0");
 		leveltext.text = "Level :" + PlayerPrefs.GetInt("characterlevel").ToString("F0");
-		// The float cast comes before the division, so this is a fraction, e.g. 3 / 10 gives 0.3
-		// through the animation.
-		progressBar.animation["ProgressBar"].time = (float)PlayerPrefs.GetFloat("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");
+		// The saved value is a float, so this is a fraction, e.g. 3 / 10 gives 0.3 through the
+		// animation.
+		progressBar.animation["ProgressBar"].time = PlayerPrefs.GetFloat("showcurrentExp") / PlayerPrefs.GetInt("nextLevelExp");
 		progressBar.animation.Play();
 		if (PlayerPrefs.GetFloat("showcurrentExp") >= PlayerPrefs.GetInt("nextLevelExp")) {
 			// currentExp is taken from showcurrentExp on each call, so the spent experience comes
@@ -71,7 +71,7 @@ public class Charatcer : MonoBehaviour {
 			showcurrentExp -= PlayerPrefs.GetInt("nextLevelExp");
 			// Example: 10 needed at saved level 2 becomes 10 * 1.5 * 2 = 30. Level 1 gives 15, and
 			// a saved level of 0 gives 0.
-			nextLevelExp = ((int)((float)nextLevelExp * (1.5f * (float)PlayerPrefs.GetInt("characterlevel"))));
+			nextLevelExp = (int)(nextLevelExp * (1.5f * PlayerPrefs.GetInt("characterlevel")));
 			characterlevel++;
 		}
 	}

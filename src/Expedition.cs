@@ -36,8 +36,6 @@ public class Expedition : MonoBehaviour
 
     public TextMesh materialWin;
 
-    private int selectedMaterial;
-
     public int unlockLevel;
 
     public TextMesh unlockText;
@@ -70,13 +68,13 @@ public class Expedition : MonoBehaviour
         // UnlockTextGone
         if (PlayerPrefs.GetInt("characterLevel") >= unlockLevel)
         {
-            (unlockText as Component).renderer.enabled = false;
-            (energyCst as Component).renderer.enabled = true;
-            (expText as Component).renderer.enabled = true;
-            (expText2 as Component).renderer.enabled = true;
-            (materialWin as Component).renderer.enabled = true;
+            unlockText.renderer.enabled = false;
+            energyCst.renderer.enabled = true;
+            expText.renderer.enabled = true;
+            expText2.renderer.enabled = true;
+            materialWin.renderer.enabled = true;
             unlockImg.renderer.enabled = false;
-            (this as Component).collider.enabled = true;
+            collider.enabled = true;
         }
 
         // ExpTextOutput
@@ -151,7 +149,7 @@ public class Expedition : MonoBehaviour
         {
             this.expText.color = Color.green;
             this.expText2.color = Color.green;
-            (this as Component).collider.enabled = false;
+            collider.enabled = false;
 
             progressTime = DateTime.Now;
             
@@ -173,7 +171,7 @@ public class Expedition : MonoBehaviour
 
             if (!(PlayerPrefs.GetFloat(nameCurrentExp) < PlayerPrefs.GetFloat(nameNextLevelExp)))
             {
-                (this as Component).collider.enabled = true;
+                collider.enabled = true;
 
                 // Random.Range with ints excludes its maximum, so the award is minMaterials to
                 // maxMaterials minus 1. The material to reward was picked when the previous

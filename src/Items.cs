@@ -47,7 +47,7 @@ public class Items : MonoBehaviour {
 		levelText.text = "Level :" + PlayerPrefs.GetInt("ItemLevel").ToString("F0");
 		expText.text = itemExp + " / " + PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0");
 		RaycastHit hit = new RaycastHit();
-		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 100)) {
 			if (hit.collider.name == "Items") {
 				if (tapped) {
 					if (Charatcer.energy > 0) {
@@ -71,9 +71,9 @@ public class Items : MonoBehaviour {
 		CancelInvoke("ButtonStart");
 		itemExp += 0.02f;
 		expText.text = itemExp.ToString("f0") + " / " + PlayerPrefs.GetInt("itemNextLevelExp").ToString("F0");
-		progressBar.animation["ProgressBar"].time = itemExp / (float)PlayerPrefs.GetInt("itemNextLevelExp");
+		progressBar.animation["ProgressBar"].time = itemExp / PlayerPrefs.GetInt("itemNextLevelExp");
 		progressBar.animation.Play();
-		if (!(itemExp < (float)PlayerPrefs.GetInt("itemNextLevelExp"))) {
+		if (!(itemExp < PlayerPrefs.GetInt("itemNextLevelExp"))) {
 			itemLevel++;
 			Charatcer.energy = (Charatcer.energy + 1);
 			upgradeCost += 10;

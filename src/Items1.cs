@@ -158,7 +158,7 @@ public class Items1 : MonoBehaviour {
       }
       // Progress and the upgrading flag are cleared only after the costs are raised, so the next
       // tick shows the new values at rest.
-      PlayerPrefs.SetFloat(nameCurrentExp, (float)0);
+      PlayerPrefs.SetFloat(nameCurrentExp, 0f);
        PlayerPrefs.SetInt(upgrading, 0);
        collider.enabled = true;
       }

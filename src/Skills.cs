@@ -70,7 +70,7 @@ public class Skills : MonoBehaviour {
 		levelText.text = "Level :" + PlayerPrefs.GetInt("skillLevel").ToString("F0");
 		expText.text = skillExp + " / " + PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0");
 		RaycastHit hit = new RaycastHit();
-		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100)) {
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 100)) {
 			if (hit.collider.name == "Skills") {
 				if (tapped) {
 					if (Charatcer.energy > 0) {
@@ -91,17 +91,17 @@ public class Skills : MonoBehaviour {
 		skillExp = (float)(progressTime - startTime).TotalSeconds;
 		levelText.text = "Level :" + PlayerPrefs.GetInt("skillLevel").ToString("F0");
 		expText.text = skillExp.ToString("f0") + " / " + PlayerPrefs.GetFloat("skillNextLevelExp").ToString("F0");
-		progressBar.animation["ProgressBar"].time = skillExp / (float)PlayerPrefs.GetFloat("skillNextLevelExp");
+		progressBar.animation["ProgressBar"].time = skillExp / PlayerPrefs.GetFloat("skillNextLevelExp");
 		progressBar.animation.Play();
-		if (!(skillExp < (float)PlayerPrefs.GetFloat("skillNextLevelExp"))) {
+		if (!(skillExp < PlayerPrefs.GetFloat("skillNextLevelExp"))) {
 			print("success");
 			skillLevel = (PlayerPrefs.GetInt("skillLevel") + 1);
 			// With int arguments, Random.Range excludes the max, e.g. 10 and 20 give 10 to 19.
 			// Equal bounds return min.
 			Charatcer.money += UnityEngine.Random.Range(PlayerPrefs.GetInt("minmoney"), PlayerPrefs.GetInt("maxmoney"));
 			// Example: field 0 with saved 10 gives 0 + 10 * 1.9 = 19.
-			minmoney = ((int)((float)minmoney + (float)PlayerPrefs.GetInt("minmoney") * 1.9f));
-			maxmoney = ((int)((float)maxmoney + (float)PlayerPrefs.GetInt("maxmoney") * 1.9f));
+			minmoney = (int)(minmoney + PlayerPrefs.GetInt("minmoney") * 1.9f);
+			maxmoney = (int)(maxmoney + PlayerPrefs.GetInt("maxmoney") * 1.9f);
 			Charatcer.energy = (Charatcer.energy + 1);
 			CancelInvoke("Upgrading");
 			InvokeRepeating("ButtonStart", 0.02f, 0.02f);
@@ -109,7 +109,7 @@ public class Skills : MonoBehaviour {
 				PlayerPrefs.SetInt("skillLevel", skillLevel);
 			}
 			// Example: saved 5 at skill level 2 gives 10, and a saved cooldown of 0.05 makes it 9.5.
-			skillNextLevelExp = ((float)PlayerPrefs.GetFloat("skillNextLevelExp") * (float)PlayerPrefs.GetInt("skillLevel"));
+			skillNextLevelExp = PlayerPrefs.GetFloat("skillNextLevelExp") * PlayerPrefs.GetInt("skillLevel");
 			skillNextLevelExp *= 1 - PlayerPrefs.GetFloat("coolDownEarned");
 			// Example: saved 3 at skill level 2 gives 6, added to the character's experience.
 			characterExpGained = PlayerPrefs.GetInt("characterExpGained") * PlayerPrefs.GetInt("skillLevel");
