@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 
 
 [Serializable]
