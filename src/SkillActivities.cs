@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using System;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 
 
 [Serializable]

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 
 
 [Serializable]
@@ -34,15 +32,15 @@ public class Skills1 : MonoBehaviour{
 	/// skillExp reads 0 and only ButtonStart and SetPrefs get scheduled. A saved game is kept.
 	/// </summary>
 	public virtual void Start (){
-		if(PlayerPrefs.GetFloat("skillNextLevelExp") == (float)0)
+		if(PlayerPrefs.GetFloat("skillNextLevelExp") == 0)
 		{
 		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetFloat("skillNextLevelExp", (float)5);
+		PlayerPrefs.SetFloat("skillNextLevelExp", 5);
 		}
-		if(!(PlayerPrefs.GetFloat("skillExp") <= (float)1))
+		if(!(PlayerPrefs.GetFloat("skillExp") <= 1))
 		InvokeRepeating("Upgrading", 0.02f, 0.02f);
 		if(!(PlayerPrefs.GetFloat("skillExp") <= PlayerPrefs.GetFloat("skillNextLevelExp")))
-		skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - (float)1;
+		skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - 1;
 		else
 		InvokeRepeating("ButtonStart", 0.02f, 0.02f);
 		InvokeRepeating("SetPrefs", 0.02f, 0.02f);
@@ -73,7 +71,7 @@ public class Skills1 : MonoBehaviour{
 			skillLevel = PlayerPrefs.GetInt("skillLevel") + 1;
 			if(skillLevel == 2)
 				
-			PlayerPrefs.SetFloat("skillNextLevelExp", (float)15);
+			PlayerPrefs.SetFloat("skillNextLevelExp", 15);
 			
 			// Random.Range with ints excludes the upper bound, so the payout is at most maxmoney -
 			// 1.
@@ -92,14 +90,14 @@ public class Skills1 : MonoBehaviour{
 			// The saved level still holds the old level here, because SetPrefs has not run yet.
 			// Example: 15 * 2 * (1 - 0.2) = 24. The threshold is only ever raised, never lowered.
 			skillNextLevelExp = PlayerPrefs.GetFloat("skillNextLevelExp") * PlayerPrefs.GetInt("skillLevel");
-			skillNextLevelExp *= (float)1 - PlayerPrefs.GetFloat("coolDownEarned");
+			skillNextLevelExp *= 1 - PlayerPrefs.GetFloat("coolDownEarned");
 			
 			if(!(skillNextLevelExp <= PlayerPrefs.GetFloat("skillNextLevelExp")))
 			PlayerPrefs.SetFloat("skillNextLevelExp", skillNextLevelExp);	
-			characterExpGained = (int)(PlayerPrefs.GetInt("characterExpGained") * PlayerPrefs.GetInt("skillLevel"));
+			characterExpGained = PlayerPrefs.GetInt("characterExpGained") * PlayerPrefs.GetInt("skillLevel");
 			
-			PlayerPrefs.SetInt("showcurrentExp", (int)(PlayerPrefs.GetInt("showcurrentExp") + characterExpGained));
-			skillExp = (float)0;
+			PlayerPrefs.SetInt("showcurrentExp", PlayerPrefs.GetInt("showcurrentExp") + characterExpGained);
+			skillExp = 0;
 
 		}
 		
@@ -114,29 +112,29 @@ public class Skills1 : MonoBehaviour{
 		PlayerPrefs.SetInt("skillLevel", skillLevel);
 				
 		if(characterExpGained > PlayerPrefs.GetInt("characterExpGained"))
-		PlayerPrefs.SetInt("characterExpGained", (int)characterExpGained);
+		PlayerPrefs.SetInt("characterExpGained", characterExpGained);
 		
 		if(minmoney > PlayerPrefs.GetInt("minmoney"))
-		PlayerPrefs.SetInt("minmoney", (int)minmoney);
+		PlayerPrefs.SetInt("minmoney", minmoney);
 				
 		if(maxmoney > PlayerPrefs.GetInt("maxmoney"))
-		PlayerPrefs.SetInt("maxmoney", (int)maxmoney);
+		PlayerPrefs.SetInt("maxmoney", maxmoney);
 		
 		if(skillExp != PlayerPrefs.GetFloat("skillExp"))
-		PlayerPrefs.SetFloat("skillExp", (float)skillExp);
+		PlayerPrefs.SetFloat("skillExp", skillExp);
 		if(skillLevel != PlayerPrefs.GetInt("skillLevel"))
-		PlayerPrefs.SetInt("skillLevel", (int)skillLevel);
+		PlayerPrefs.SetInt("skillLevel", skillLevel);
 	}
 	public virtual void OnApplicationResume (){
 		// Saved progress above 1 s resumes the timed upgrade. Otherwise the button waits.
-		if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= (float)1))
+		if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= 1))
 		{
 		InvokeRepeating("Upgrading", 0.02f, 0.02f);
 		skillExp = PlayerPrefs.GetFloat("timeDifference");
 		}
-		else if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= (float)1) && !(PlayerPrefs.GetFloat("closeCurrentExp") + PlayerPrefs.GetFloat("timeDifference") <= PlayerPrefs.GetFloat("skillNextLevelExp")))
+		else if(!(PlayerPrefs.GetFloat("closeCurrentExp") <= 1) && !(PlayerPrefs.GetFloat("closeCurrentExp") + PlayerPrefs.GetFloat("timeDifference") <= PlayerPrefs.GetFloat("skillNextLevelExp")))
 		{		
-			skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - (float)1.5f;
+			skillExp = PlayerPrefs.GetFloat("skillNextLevelExp") - 1.5f;
 			InvokeRepeating("Upgrading", 0.02f, 0.02f);
 		}
 		else
